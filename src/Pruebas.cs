@@ -1,0 +1,31 @@
+using UnityEngine;
+
+public class Pruebas : MonoBehaviour {
+
+	// Use this for initialization
+	void Start () {
+
+		// Swaps each slot with a random one, Random.Range(int,int) excluding the upper bound, so
+		// indices stay within 0..4.
+		int[] texto={1,2,3,4,5};
+
+		for(int i=0;i<texto.Length;i++){
+
+			int random = Random.Range(0, texto.Length);
+			
+			
+			int temporal = texto[i];
+			texto[i]=texto[random];
+			texto[random]=temporal;
+
+		}
+
+	}
+	
+	// Update is called once per frame
+	void Update () {
+		
+	}
+
+
+}

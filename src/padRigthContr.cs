@@ -1,0 +1,28 @@
+using UnityEngine;
+using System.Collections;
+using UnityEngine.EventSystems;
+
+
+
+public class padRigthContr : MonoBehaviour, IPointerDownHandler, IPointerUpHandler  {
+	public GameObject esfera;
+	private bool moviendose;
+	
+	public void OnPointerDown(PointerEventData eventData) {
+		StartCoroutine(moverDer());
+	}
+	public void OnPointerUp(PointerEventData eventData) {
+	moviendose = false;
+	}
+	
+	/// <summary>
+	/// Only keeps a flag alive, polling every 0.01 s until the pointer is released; nothing moves
+	/// esfera here.
+	/// </summary>
+	IEnumerator moverDer(){
+		moviendose = true;
+		while(moviendose){
+			yield return new WaitForSeconds(.01f);
+		}
+	}
+}
