@@ -54,6 +54,9 @@ public class Administrador : MonoBehaviour
         entorno = EntornoAdmin.GetComponent<EntornoAdmin>();
         creador = CreadorAdmin.GetComponent<CreadorObjetos>();
         particulas = ParticulasAdmin.GetComponent<ParticulasAdmin>();
+        // The saved sound setting is applied before the first theme plays.
+        if (!mundo.darSonido())
+            sonido.desactivarSonido();
         // Runs last because it uses every manager fetched above.
         eventoInicialMenuPrincipal();
     }

@@ -66,8 +66,8 @@ public class Mundo {
 
     ///<summary>Alterna si el sonido debe estar activo o no.</summary>
     public void guardarSonido() {
-        // Saves the inverse of sonidoActivo: 0 means sound on, 1 means off. It does not change
-        // sonidoActivo itself; cargarSonido must be called to read the new value.
+        // Toggles sonidoActivo and saves the new state: 0 means sound on, 1 means off.
+        sonidoActivo = !sonidoActivo;
         int sonido = 0;
         if (!sonidoActivo) {
             sonido = 1;

@@ -29,8 +29,8 @@ public class controladorMCIcono : MonoBehaviour {
     public void actualizarControl(Usuario.Controles pControl)
     {
 
-        // Any value other than CONE shows the second control sprite.
-        if (pControl == Usuario.Controles.CONE)
+        // Any value other than ACELEROMETRO shows the second control sprite.
+        if (pControl == Usuario.Controles.ACELEROMETRO)
             GetComponent<Image>().sprite = Resources.Load("sprite.MC.06", typeof(Sprite)) as Sprite;
         else
             GetComponent<Image>().sprite = Resources.Load("sprite.MC.07", typeof(Sprite)) as Sprite;

@@ -5,6 +5,7 @@ public class monedaContr : MonoBehaviour {
 	
 	private CreadorObjetos creador;
 	private float tiempoVida;
+	private Coroutine cuentaRegresivaActual;
 
 	public void asignarCreador(CreadorObjetos pCreador){
 		creador = pCreador;
@@ -13,7 +14,7 @@ public class monedaContr : MonoBehaviour {
 
 	public void cuentaRegresiva(float pTiempo){
 		tiempoVida = pTiempo;
-		StartCoroutine(cuentaRegresivaRutina());
+		cuentaRegresivaActual = StartCoroutine(cuentaRegresivaRutina());
 	}
 	/// <summary>
 	/// Once the lifetime passes, the coin is handed back to its creator; asignarCreador must have
@@ -25,7 +26,7 @@ public class monedaContr : MonoBehaviour {
 	}
 	
 	public void devolverMoneda(){
-		StopCoroutine(cuentaRegresivaRutina());
+		StopCoroutine(cuentaRegresivaActual);
 		creador.devolverMoneda(gameObject);
 	}
 }
