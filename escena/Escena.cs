@@ -11,7 +11,11 @@ public static class Escena
     static GameObject objeto(string pNombre, GameObject pPadre = null, bool pActivo = true)
     {
         var g = new GameObject(pNombre);
-        if (pPadre != null) g.transform.SetParent(pPadre.transform);
+        if (pPadre != null)
+        {
+            g.transform.SetParent(pPadre.transform);
+            g.transform.localPosition = Vector3.zero;
+        }
         g.SetActive(pActivo);
         return g;
     }
@@ -161,7 +165,7 @@ public static class Escena
         mensajesC.ImagenMision = imagen("ImagenMision", mensajes);
         Text cuenta = texto("CuentaRegresiva", interfaz);
         cuenta.gameObject.AddComponent<hud07Contr>().texto = cuenta;
-        interfazA.interfazHUD = new[] { puntaje.gameObject, texto("Monedas", interfaz, "0").gameObject,
+        interfazA.interfazHUD = new[] { puntaje.gameObject, texto("TextoMonedas", interfaz, "0").gameObject,
             texto("Multiplicador", interfaz, "x1").gameObject, poder, imagen("Conduccion", interfaz), medidor, mensajes, cuenta.gameObject };
 
         interfazA.menuFinal = new GameObject[9];

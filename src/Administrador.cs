@@ -54,11 +54,11 @@ public class Administrador : MonoBehaviour
         entorno = EntornoAdmin.GetComponent<EntornoAdmin>();
         creador = CreadorAdmin.GetComponent<CreadorObjetos>();
         particulas = ParticulasAdmin.GetComponent<ParticulasAdmin>();
-        // The saved sound setting is applied before the first theme plays.
-        if (!mundo.darSonido())
-            sonido.desactivarSonido();
         // Runs last because it uses every manager fetched above.
         eventoInicialMenuPrincipal();
+        // The saved sound setting stops the theme chosen above in the same frame, before it is heard.
+        if (!mundo.darSonido())
+            sonido.desactivarSonido();
     }
 
     public void actualizarPuntaje(int pPuntaje)
@@ -432,9 +432,7 @@ public class Administrador : MonoBehaviour
         interfaz.activarHUDReto();
         interfaz.reiniciarBarraHiper();
         interfaz.desplegarBarraHiper(1);
-        interfaz.barraAgregarMoneda();
-        interfaz.barraAgregarMoneda();
-        interfaz.barraAgregarMoneda();
+        StartCoroutine(rellenarBarraHiperRutina());
         // Losing the challenge counts as a saved death; the player goes on with the hyper bar
         // refilled by three coins and a slightly faster game.
         niveles.salvarMuerte();
@@ -442,6 +440,16 @@ public class Administrador : MonoBehaviour
         // fixedDeltaTime follows timeScale so physics steps keep the same real-time rate: 0.02 at
         // scale 1, 0.01 at 0.5.
         Time.fixedDeltaTime = Time.timeScale * .02f;
+    }
+
+    IEnumerator rellenarBarraHiperRutina()
+    {
+        // The bar is deployed one second later and takes coins only then.
+        yield return new WaitForSeconds(1);
+        yield return null;
+        interfaz.barraAgregarMoneda();
+        interfaz.barraAgregarMoneda();
+        interfaz.barraAgregarMoneda();
     }
 
     IEnumerator aumentoVelocidadRetoRutina()
