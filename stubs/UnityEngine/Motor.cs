@@ -12,8 +12,6 @@ namespace UnityEngine
         public static float timeScale = 1f;
         public static float fixedDeltaTime = 0.02f;
         public static float deltaTime { get; internal set; }
-        public static float time { get { return (float)Motor.tiempo; } }
-        public static float unscaledTime { get { return (float)Motor.tiempoReal; } }
     }
 
     public class YieldInstruction { }
@@ -51,7 +49,7 @@ namespace UnityEngine
     /// <summary>The engine's loop: the host calls ejecutarCuadro once a frame.</summary>
     public static class Motor
     {
-        internal static double tiempo, tiempoReal, tiempoFijo;
+        private static double tiempo, tiempoReal, tiempoFijo;
         private static int cuadro;
         private static readonly List<GameObject> objetos = new List<GameObject>();
         private static readonly List<MonoBehaviour> comportamientos = new List<MonoBehaviour>();
