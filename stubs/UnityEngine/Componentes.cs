@@ -44,7 +44,7 @@ namespace UnityEngine
         {
             get
             {
-                foreach (GameObject g in Motor.objetosEscena())
+                foreach (GameObject g in Motor.darObjetos())
                 {
                     Camera c = g.GetComponent<Camera>();
                     if (c != null && c.enabled && g.tag == "MainCamera" && g.activeInHierarchy) return c;

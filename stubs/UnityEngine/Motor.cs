@@ -63,7 +63,6 @@ namespace UnityEngine
 
         internal static void registrarObjeto(GameObject g) { objetos.Add(g); }
         internal static void registrarComportamiento(MonoBehaviour m) { comportamientos.Add(m); }
-        internal static IEnumerable<GameObject> objetosEscena() { return objetos.ToArray(); }
 
         /// <summary>The scene's objects, in creation order.</summary>
         public static List<GameObject> darObjetos() { return new List<GameObject>(objetos); }

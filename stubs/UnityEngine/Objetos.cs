@@ -193,7 +193,7 @@ namespace UnityEngine
         /// <summary>Finds an active scene object by name; assets are not seen.</summary>
         public static GameObject Find(string pNombre)
         {
-            foreach (GameObject g in Motor.objetosEscena())
+            foreach (GameObject g in Motor.darObjetos())
                 if (g.name == pNombre && g.activeInHierarchy) return g;
             return null;
         }
