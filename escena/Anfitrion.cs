@@ -45,7 +45,8 @@ public class Anfitrion
                 break;
             case "eje":
                 string[] eje = argumento.Split(' ');
-                Input.cambiarEje(eje[0], float.Parse(eje[1], CultureInfo.InvariantCulture));
+                if (eje.Length < 2 || !float.TryParse(eje[1], NumberStyles.Float, CultureInfo.InvariantCulture, out float valorEje)) return "valor inválido: " + argumento + "\n";
+                Input.cambiarEje(eje[0], valorEje);
                 break;
             case "clic":
                 GameObject objetivo = Motor.darObjetos().FirstOrDefault(g => g.name == argumento && g.activeInHierarchy);
@@ -61,8 +62,9 @@ public class Anfitrion
                 salida = contacto(partes[0], argumento);
                 break;
             case "esperar":
+                if (!float.TryParse(argumento, NumberStyles.Float, CultureInfo.InvariantCulture, out float segundos)) return "valor inválido: " + argumento + "\n";
                 int fps = Application.targetFrameRate > 0 ? Application.targetFrameRate : 60;
-                int cuadros = (int)Math.Round(float.Parse(argumento, CultureInfo.InvariantCulture) * fps);
+                int cuadros = (int)Math.Round(segundos * fps);
                 for (int i = 1; i < cuadros && !terminado; i++) Motor.ejecutarCuadro();
                 break;
             case "ver":
@@ -82,8 +84,16 @@ public class Anfitrion
         GameObject admin = GameObject.Find("Administrador");
         MethodInfo metodo = typeof(Administrador).GetMethod(partes[0]);
         if (admin == null || metodo == null) return "boton desconocido: " + partes[0] + "\n";
-        object[] valores = metodo.GetParameters()
-            .Select((p, i) => Convert.ChangeType(partes[i + 1], p.ParameterType, CultureInfo.InvariantCulture)).ToArray();
+        object[] valores;
+        try
+        {
+            valores = metodo.GetParameters()
+                .Select((p, i) => Convert.ChangeType(partes[i + 1], p.ParameterType, CultureInfo.InvariantCulture)).ToArray();
+        }
+        catch (Exception e) when (e is IndexOutOfRangeException || e is FormatException || e is OverflowException)
+        {
+            return "valor inválido: " + pArgumento + "\n";
+        }
         metodo.Invoke(admin.GetComponent<Administrador>(), valores);
         return "";
     }
@@ -103,7 +113,8 @@ public class Anfitrion
 
     /// <summary>
     /// The physics engine's part: the player meets the nearest active object whose name begins with
-    /// the given one, among those not behind it, and both sides get the message.
+    /// the given one, among those not behind it, and both sides get the message. Objects lying in
+    /// CreadorObjetos' pool, at the pool's own place, are out of the player's reach.
     /// </summary>
     private string contacto(string pVerbo, string pNombre)
     {
@@ -111,7 +122,9 @@ public class Anfitrion
         if (esfera == null) return "no hay jugador\n";
         ultimos.TryGetValue(pVerbo, out GameObject ultimo);
         Vector3 pos = esfera.transform.position;
+        Vector3 piscina = GameObject.Find("Piscina").transform.position;
         List<GameObject> candidatos = Motor.darObjetos().Where(g => g.name.StartsWith(pNombre) && g.activeInHierarchy
+            && g.transform.position != piscina
             && g != esfera && !ReferenceEquals(g, ultimo) && colliderDe(g, pVerbo != "chocar") != null).ToList();
         if (candidatos.Any(g => g.transform.position.z >= pos.z))
             candidatos = candidatos.Where(g => g.transform.position.z >= pos.z).ToList();

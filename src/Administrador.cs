@@ -26,6 +26,7 @@ public class Administrador : MonoBehaviour
     private CreadorObjetos creador;
     private camaraContr camara;
     private ParticulasAdmin particulas;
+    private Coroutine aumentoVelocidadHighScoreActual;
 
     // Use this for initialization
     void Start ()
@@ -223,7 +224,7 @@ public class Administrador : MonoBehaviour
     {
         sonido.reproducirTemaFondo(1);
         camara.activarVibracion(.9f);
-        StartCoroutine(aumentoVelocidadHighScore());
+        aumentoVelocidadHighScoreActual = StartCoroutine(aumentoVelocidadHighScore());
         // Reaching the record distance doubles the coin multiplier and starts the steady speed
         // increase.
         niveles.duplicarMultiplicadorMonedas();
@@ -235,8 +236,8 @@ public class Administrador : MonoBehaviour
 
     public void eventoJuegoPoder()
     {
-        // A power fires only when the interface reports it ready. XTONE only starts the cooldown
-        // here, and BASIC does nothing.
+        // A power fires only when the interface reports it ready. XTONE only disables the power and
+        // starts the cooldown here, and BASIC does nothing.
         if (interfaz.esActivablePoder())
         {
             switch (mundo.darEsferaActual())
@@ -248,6 +249,7 @@ public class Administrador : MonoBehaviour
                     StartCoroutine(poderSlimax());
                     break;
                 case CreadorObjetos.TipoEsfera.XTONE:
+                    interfaz.desactivarPoder();
                     interfaz.activarEnfriamientoPoder();
                     break;
             }
@@ -364,7 +366,8 @@ public class Administrador : MonoBehaviour
             entorno.guardarPlanetasDescubrimientoSistemaSolar(mundo.darMayorDistancia());
             interfaz.pintarMenuFinal(mundo.darMayorDistancia(), puntaje);
             // The time scale is reset to normal speed for the end menu, whatever powers or
-            // speed-ups set it to.
+            // speed-ups set it to, and the record speed-up stops.
+            StopCoroutine(aumentoVelocidadHighScoreActual);
             Time.timeScale = 1;
         }
     }

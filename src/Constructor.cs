@@ -342,7 +342,8 @@ public class Constructor : MonoBehaviour
                         plataformaL = crearPlataforma(Constructor.TipoPlataforma.AZUL_LARGA_X5, new Vector3(posX, posicionFila.y, posZ), tieneMoneda);
 
                         // The wormhole goes 7 units above the platform. Its Z offset grows by 6
-                        // per length step: 30, 24, 18 and 12 for lengths five down to two.
+                        // per length step: 30, 24, 18 and 12 for lengths five down to two, 6 for
+                        // the one-length platforms and 36 for the rotating six-length ones.
                         if (pFila.darTieneAgujeroGusano() == true) creador.crearAgujeroGusano(new Vector3(posX, posicionFila.y + 7, posZ + 30));
 
                         break;
@@ -437,6 +438,7 @@ public class Constructor : MonoBehaviour
                 plataformaL = crearPlataforma(Constructor.TipoPlataforma.AZUL, new Vector3(posX, posicionFila.y, posicionFila.z), tieneMoneda);
             }
 
+            if (pFila.darTieneAgujeroGusano() == true) creador.crearAgujeroGusano(plataformaL.transform.position + new Vector3(0, 7, 6));
             plataformas.encolar(plataformaL);
         };
 
@@ -510,6 +512,7 @@ public class Constructor : MonoBehaviour
             componente.pintarRiel();
             componente.mover();
 
+            if (pFila.darTieneAgujeroGusano() == true) creador.crearAgujeroGusano(plataformaL.transform.position + new Vector3(0, 7, 6));
             plataformas.encolar(plataformaL);
         };
 
@@ -581,6 +584,7 @@ public class Constructor : MonoBehaviour
                 component.mover();
             }            
 
+            if (pFila.darTieneAgujeroGusano() == true) creador.crearAgujeroGusano(plataformaL.transform.position + new Vector3(0, 7, 6));
             plataformas.encolar(plataformaL);
         };
 
@@ -625,6 +629,7 @@ public class Constructor : MonoBehaviour
             plataformaL.transform.Rotate(new Vector3(0, 0, angulo));
             angulo += 90;
         
+            if (pFila.darTieneAgujeroGusano() == true) creador.crearAgujeroGusano(plataformaL.transform.position + new Vector3(0, 7, 36));
             plataformas.encolar(plataformaL);
         };
 
@@ -666,6 +671,7 @@ public class Constructor : MonoBehaviour
             // follow the fixed arc set in crearMonedas.
             plataformaL = crearPlataforma(TipoPlataforma.VERDE, new Vector3(posX, posicionFila.y, posicionFila.z), tieneMoneda);
             
+            if (pFila.darTieneAgujeroGusano() == true) creador.crearAgujeroGusano(plataformaL.transform.position + new Vector3(0, 7, 6));
             plataformas.encolar(plataformaL);
         };
 

@@ -63,11 +63,12 @@ public class ListaEncadenadaCiclica<T>
 
     public void removeFirst()
     {
-        // Calling this on an empty list throws. Removing the only node leaves it pointing to
-        // itself and sizep at zero.
+        // Calling this on an empty list throws. Removing the only node clears both ends, so the
+        // next add starts a fresh ring.
         primerN = primerN.getNext();
         ultimoN.setNext(primerN);
         sizep--;
+        if (sizep == 0) primerN = ultimoN = null;
     }
 
     public NodoSimple<T> first()

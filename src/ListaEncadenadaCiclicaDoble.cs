@@ -53,12 +53,13 @@ public class ListaEncadenadaCiclicaDoble<T>
     //Eliminar del inicio
     public void removeFirst()
     {
-        // Throws when empty. With one node the head stays the same node, so the ring never becomes
-        // empty through removal.
+        // Throws when empty. Removing the only node clears both ends, so the next add starts a
+        // fresh ring.
         primerN = primerN.darSiguiente();
         primerN.cambiarAnterior(ultimoN);
         ultimoN.cambiarSiguiente(primerN);
         sizep--;
+        if (sizep == 0) primerN = ultimoN = null;
     }
 
     public NodoDoble<T> first()

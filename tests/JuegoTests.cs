@@ -218,6 +218,8 @@ public class JuegoTests
 
         p.jugar("esperar 31");
         Assert.Equal(Vector3.zero, sinTomar.transform.localPosition);
+        Assert.Equal("objeto desconocido: prefab.M\n", p.jugar("entrar prefab.M"));
+        Assert.Equal("1", texto("TextoMonedas"));
         var dadas = new List<GameObject>();
         for (GameObject m = creador.darMoneda(); m != null; m = creador.darMoneda()) dadas.Add(m);
         Assert.Equal(dadas.Count, dadas.Distinct().Count());
@@ -268,6 +270,12 @@ public class JuegoTests
         Assert.Equal(10f, jugador().transform.position.y);
         Assert.Equal(escala + 0.01f, Time.timeScale, 4);
         Assert.True(barra.tieneTrigger("moneda3"));
+
+        // Past the long rows, the next row of any kind shows the wormhole.
+        while (jugador().transform.position.z < 2400) p.jugar("entrar zonaSiguiente", "chocar prefab.P.00");
+        tomarMonedas(p, 7);
+        p.jugar("entrar zonaSiguiente", "chocar AgujeroGusano");
+        Assert.Equal(new Vector3(1000, 5, 5), jugador().transform.position);
     }
 
     [Theory]
@@ -309,6 +317,8 @@ public class JuegoTests
         Assert.True(sacudida);
         p.jugar("esperar 1");
         Assert.Equal(1.03f, Time.timeScale, 3);
+        p.jugar("entrar zonaMuerte", "esperar 5");
+        Assert.Equal(1f, Time.timeScale);
     }
 
     [Fact]
@@ -330,16 +340,19 @@ public class JuegoTests
     }
 
     [Theory]
-    [InlineData("xphere", "", false)]
-    [InlineData("xtone", "75", true)]
-    public void Poderes_xtoneSoloEnfriaYBasicNoTiene(string pExplorador, string pEnfriamiento, bool pHabilitado)
+    [InlineData("xphere", "", "")]
+    [InlineData("xtone", "75", "0")]
+    public void Poderes_xtoneSoloEnfriaYBasicNoTiene(string pExplorador, string pEnfriamiento, string pFinal)
     {
         using var p = new Partida();
         p.hastaJuego(pExplorador);
         p.jugar("boton Power");
         Assert.Equal(pEnfriamiento, texto("EnfriamientoPoder"));
-        Assert.Equal(pHabilitado, componente<poderContr>().darHabilitado());
+        Assert.False(componente<poderContr>().darHabilitado());
         Assert.Equal(1f, Time.timeScale);
+        p.jugar("esperar 2", "boton Power", "boton Power", "esperar 73.5");
+        Assert.Equal(pFinal, texto("EnfriamientoPoder"));
+        Assert.Equal(pFinal == "0", componente<poderContr>().darHabilitado());
     }
 
     [Fact]
@@ -364,6 +377,7 @@ public class JuegoTests
     {
         using var p = new Partida();
         p.hastaJuego();
+        Assert.Equal("valor inválido: cambiarVelocidadJuego rapido\nvalor inválido: x\n", p.jugar("pulsar cambiarVelocidadJuego rapido", "esperar x"));
         p.jugar("pulsar cambiarVelocidadJuego 1.5");
         Assert.Equal(1.5f, Time.timeScale);
         p.jugar("chocar prefab.P.00", "esperar 1", "entrar zonaMuerte");

@@ -94,6 +94,11 @@ public class PiezasTests : IDisposable
         Assert.Equal((2, 1), (ciclica.primero(), ciclica.ultimo()));
         ciclica.removeFirst();
         Assert.Equal((3, 1, 2), (ciclica.primero(), ciclica.ultimo(), ciclica.size()));
+        ciclica.removeFirst();
+        ciclica.removeFirst();
+        ciclica.addLast(8);
+        Assert.Equal((8, 8, 1), (ciclica.primero(), ciclica.ultimo(), ciclica.size()));
+        Assert.Same(ciclica.first(), ciclica.first().getNext());
 
         var doble = new ListaEncadenadaCiclicaDoble<int>();
         doble.addFirst(3);
@@ -108,6 +113,11 @@ public class PiezasTests : IDisposable
         Assert.Equal((1, 2, 2), (doble.primero(), doble.ultimo(), doble.size()));
         Assert.Same(doble.first(), doble.last().darSiguiente());
         Assert.Same(doble.last(), doble.first().darAnterior());
+        doble.removeFirst();
+        doble.removeFirst();
+        doble.addFirst(8);
+        Assert.Equal((8, 8, 1), (doble.primero(), doble.ultimo(), doble.size()));
+        Assert.Same(doble.first(), doble.first().darSiguiente());
     }
 
     [Fact]
