@@ -366,8 +366,8 @@ public class Administrador : MonoBehaviour
             entorno.guardarPlanetasDescubrimientoSistemaSolar(mundo.darMayorDistancia());
             interfaz.pintarMenuFinal(mundo.darMayorDistancia(), puntaje);
             // The time scale is reset to normal speed for the end menu, whatever powers or
-            // speed-ups set it to, and the record speed-up stops.
-            StopCoroutine(aumentoVelocidadHighScoreActual);
+            // speed-ups set it to, and the record speed-up stops if it was started.
+            if (aumentoVelocidadHighScoreActual != null) StopCoroutine(aumentoVelocidadHighScoreActual);
             Time.timeScale = 1;
         }
     }

@@ -230,7 +230,8 @@ namespace UnityEngine
 
         public void StopCoroutine(Coroutine pRutina)
         {
-            if (pRutina != null) pRutina.terminada = true;
+            if (pRutina == null) throw new NullReferenceException("routine is null");
+            pRutina.terminada = true;
         }
     }
 
