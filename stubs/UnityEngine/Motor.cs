@@ -224,12 +224,6 @@ namespace UnityEngine
             return r;
         }
 
-        internal static void detenerRutina(MonoBehaviour m, IEnumerator pRutina)
-        {
-            foreach (Coroutine r in rutinas)
-                if (ReferenceEquals(r.dueno, m) && ReferenceEquals(r.rutina, pRutina)) r.terminada = true;
-        }
-
         internal static void detenerRutinasInactivas()
         {
             foreach (Coroutine r in rutinas)

@@ -223,11 +223,6 @@ namespace UnityEngine
             return Motor.iniciarRutina(this, pRutina);
         }
 
-        public void StopCoroutine(IEnumerator pRutina)
-        {
-            Motor.detenerRutina(this, pRutina);
-        }
-
         public void StopCoroutine(Coroutine pRutina)
         {
             if (pRutina == null) throw new NullReferenceException("routine is null");
