@@ -187,7 +187,7 @@ public class Administrador : MonoBehaviour
     {
         entrada.cambiarEstado(EntradaAdmin.Estados.APAGADO);
 
-        cam.GetComponent<camaraContr>().pararSeguirObjeto();
+        Camera.main.GetComponent<camaraContr>().pararSeguirObjeto();
         Camera.main.GetComponent<camaraContr>().seguirObjetivo(EntornoAdmin.transform, 0, 5, -30, 3);
 
         interfaz.borrarMenuExploradores();
@@ -365,10 +365,11 @@ public class Administrador : MonoBehaviour
             entorno.desactivarZonaLimite();
             entorno.guardarPlanetasDescubrimientoSistemaSolar(mundo.darMayorDistancia());
             interfaz.pintarMenuFinal(mundo.darMayorDistancia(), puntaje);
-            // The time scale is reset to normal speed for the end menu, whatever powers or
-            // speed-ups set it to, and the record speed-up stops if it was started.
+            // The time scale and physics step are reset to normal for the end menu, whatever powers
+            // or speed-ups set them to, and the record speed-up stops if it was started.
             if (aumentoVelocidadHighScoreActual != null) StopCoroutine(aumentoVelocidadHighScoreActual);
             Time.timeScale = 1;
+            Time.fixedDeltaTime = .02f;
         }
     }
 

@@ -891,9 +891,7 @@ public class Constructor : MonoBehaviour
 
         int cont = 0;
 
-        // Because the check is <=, the loop runs 101 times. It moves 101 steps, which is 1.01 ×
-        // pDistancia.
-        while (cont <= cantidadPartes)
+        while (cont < cantidadPartes)
         {
             highScore.transform.Translate(desplazamiento);
             cont++;

@@ -42,8 +42,7 @@ public class EntornoAdmin : MonoBehaviour
     //Entorno del menu principal
     public void pintarEscenarioMenuPrincipal()
     {
-        // Asks for 150 stars, but only the count is honoured by construirEstrellas; the box it
-        // actually fills is fixed there.
+        // 150 stars, placed at random within the box given.
         construirEstrellas(150, -300f, 300f, -180f, 0f, 200f, 400f);
         construirPlanetasMenuPrincipal();
         activarLetreroXphere();
@@ -110,9 +109,7 @@ public class EntornoAdmin : MonoBehaviour
     //Generarlas
     public void construirEstrellas(int pCantidad, float pLimiteInfX, float pLimiteSupX, float pLimiteInfY, float pLimiteSupY, float pLimiteInfZ, float pLimiteSupZ)
     {
-        // The bounds passed in are not used here; this call always uses its own fixed box, so
-        // callers changing the parameters see no effect.
-        estrellas.crearEstrellas(pCantidad,-300f, 300f, -180f, 100f, 200f, 400f);
+        estrellas.crearEstrellas(pCantidad, pLimiteInfX, pLimiteSupX, pLimiteInfY, pLimiteSupY, pLimiteInfZ, pLimiteSupZ);
     }
 
     public void activarMovimientoEstrellas()

@@ -37,6 +37,8 @@ public class Fila
     private int[] posiciones; // Arreglo que almacena los posibles números de plataformas para ubicar las plataformas naranjas y las normales; Ejemplo: Si hay 2 plataformas este arreglo tendrá 2 posiciones, una por plataforma, ambas posiciones tendran aleatoriamente un valor entre 0 y 1.
     private float anchoFila; // Ancho en el eje X
     private float velocidad;
+    // One generator for all rows: generators made in the same instant can share a clock seed.
+    private static readonly System.Random generador = new System.Random();
 
     // CONSTRUCTORES
 
@@ -236,7 +238,7 @@ public class Fila
 
     public void inicializarPosiciones()
     {
-        System.Random aleatorio = new System.Random();
+        System.Random aleatorio = generador;
 
         // The size equals the platform count. With 0 platforms the array is empty, and
         // darPosMoneda would index past its end.

@@ -50,18 +50,18 @@ public class Planetas : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// Must be called with the same score used to build, so exactly the planets shown are hidden
-	/// again.
+	/// Hides the planets shown for that score and those that nuevaZonaAlcanzada showed during the
+	/// run.
 	/// </summary>
 	public void guardarPlanetasDescubrimientoSistemaSolar(int pPuntajeMaximo){
 		
 		desactivarPlanetaSistemaSolar (SISTEMA_SOLAR.TIERRA);
 		
-		if (pPuntajeMaximo > Planificador.FACIL) {
+		if (pPuntajeMaximo > Planificador.FACIL || planetaActual >= SISTEMA_SOLAR.MARTE) {
 			desactivarPlanetaSistemaSolar (SISTEMA_SOLAR.MARTE);
 		}
 		
-		if (pPuntajeMaximo > Planificador.MEDIO) {
+		if (pPuntajeMaximo > Planificador.MEDIO || planetaActual >= SISTEMA_SOLAR.JUPITER) {
 			desactivarPlanetaSistemaSolar (SISTEMA_SOLAR.JUPITER);
 		}
 
@@ -175,9 +175,7 @@ public class Planetas : MonoBehaviour {
 			
 		case SISTEMA_SOLAR.TIERRA:
 			
-			// Here MARTE is placed at FACIL/2, not the FACIL + FACIL/2 used by
-			// construirPlanetasDescubrimientoSistemaSolar.
-			activarPlanetaSistemaSolar(SISTEMA_SOLAR.MARTE,true,new Vector3(-300, 0,Planificador.FACIL/2f));
+			activarPlanetaSistemaSolar(SISTEMA_SOLAR.MARTE,true,new Vector3(-300, 0,Planificador.FACIL + Planificador.FACIL/2f));
 			break;
 			
 		case SISTEMA_SOLAR.MARTE:

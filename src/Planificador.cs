@@ -31,6 +31,9 @@ public class Planificador {
                          };
 
     private const int PROBABILIDAD_MONEDA = 30;
+
+    // One generator for all rolls: generators made in the same instant can share a clock seed.
+    private static readonly System.Random generador = new System.Random();
     
     /// <summary>
     /// Z bands for each difficulty: up to 2000 is easy, then 4000, 6000, 8000 and 10000. These are
@@ -129,7 +132,7 @@ public class Planificador {
         // Actualizar la filaAnterior
         this.filaAnterior = this.filaActual;
         // Generación aleatoria... [0 - 100]
-        System.Random randomGenerator = new System.Random();
+        System.Random randomGenerator = generador;
         // Next's upper bound is exclusive, so this gives 0..100. The same roll is reused for the
         // red platform, the coin, the special-zone choice and the row variant. Because of that,
         // these choices are not independent. For example, outside special zones a roll of 20 with
@@ -534,7 +537,7 @@ public class Planificador {
     {
         TipoZona retorno;
 
-        System.Random aleatorio = new System.Random();
+        System.Random aleatorio = generador;
 
         // Picks a special zone from the roll and sets how many rows it lasts. Next's upper bound
         // is exclusive, so Next(1, 3) gives 1 or 2 and Next(6, 9) gives 6 to 8. Easy levels and

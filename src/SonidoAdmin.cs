@@ -169,7 +169,7 @@ public class SonidoAdmin : MonoBehaviour {
 			switch(pSonido){
 				
 			case 0:
-				sonido+="Boton.mp3";
+				sonido+="Boton";
 				break;
 				
 			case 1:

@@ -26,13 +26,13 @@ public class Usuario : IComparable<Usuario> {
         this.control = Controles.ACELEROMETRO;
         this.xphere = Xpheres.XPHERE;
         // addFirst puts each language at the front, so English, added last, comes first and the
-        // cycle order is English, Russian, Portuguese, Japanese, Chinese, Dutch, Italian, French,
+        // cycle order is English, Russian, Portuguese, Japanese, Chinese, German, Italian, French,
         // Spanish.
         this.idioma = new ListaEncadenadaCiclica<SystemLanguage>();
         this.idioma.addFirst(SystemLanguage.Spanish);
         this.idioma.addFirst(SystemLanguage.French);
         this.idioma.addFirst(SystemLanguage.Italian);
-        this.idioma.addFirst(SystemLanguage.Dutch);
+        this.idioma.addFirst(SystemLanguage.German);
         this.idioma.addFirst(SystemLanguage.Chinese);
         this.idioma.addFirst(SystemLanguage.Japanese);
         this.idioma.addFirst(SystemLanguage.Portuguese);

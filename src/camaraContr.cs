@@ -104,10 +104,10 @@ public class camaraContr : MonoBehaviour
     public IEnumerator vibracionRutina(float pInicioEspera)
     {
         yield return new WaitForSeconds(pInicioEspera);
-        // Shifts x by +2, -2, +2, so the camera finishes 2 units right of where it began.
+        // Shifts x by +2, -4, +2, so the camera finishes where it began.
         transform.position = new Vector3(transform.position.x + 2, transform.position.y, transform.position.z);
         yield return new WaitForSeconds(0.2f);
-        transform.position = new Vector3(transform.position.x - 2, transform.position.y, transform.position.z);
+        transform.position = new Vector3(transform.position.x - 4, transform.position.y, transform.position.z);
         yield return new WaitForSeconds(0.2f);
         transform.position = new Vector3(transform.position.x + 2, transform.position.y, transform.position.z);
 
@@ -186,9 +186,9 @@ public class camaraContr : MonoBehaviour
     }
     IEnumerator normalizar()
     {
-        // 30 steps of -1 degree rotate back 30 degrees, which is not the 20 degrees abajo applied.
+        // 20 steps of -1 degree rotate back the 20 degrees abajo applied.
         int angulo = 0;
-        while (angulo < 30)
+        while (angulo < 20)
         {
             this.transform.Rotate(-1f, 0, 0);
             angulo++;
@@ -223,9 +223,9 @@ public class camaraContr : MonoBehaviour
             if(ejeX)
                 transform.Rotate(Vector3.right, anguloFrame);
             else if (ejeY)
-                 transform.Rotate(Vector3.right * anguloFrame, Time.deltaTime);
+                 transform.Rotate(Vector3.up, anguloFrame);
             else
-                transform.Rotate(Vector3.forward, anguloFrame * Time.deltaTime);
+                transform.Rotate(Vector3.forward, anguloFrame);
             tiempo += 0.025f;
         }
     }

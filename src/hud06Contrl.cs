@@ -24,6 +24,8 @@ public class hud06Contrl : MonoBehaviour {
 		/// </summary>
 		public void mostrarAlerta(string pMensajePrincipal, string pMensajeSecundario){
 			ImagenAlerta.SetActive(true);
+			ImagenInformacion.SetActive(false);
+			ImagenMision.SetActive(false);
 			TextoPrincipal.text = pMensajePrincipal;
 			TextoSecundario.text = pMensajeSecundario;
 			StartCoroutine(ocultarMensaje());
@@ -31,6 +33,8 @@ public class hud06Contrl : MonoBehaviour {
 
 		public void mostrarInformacion(string pMensajePrincipal, string pMensajeSecundario){
 			ImagenInformacion.SetActive(true);
+			ImagenAlerta.SetActive(false);
+			ImagenMision.SetActive(false);
 			TextoPrincipal.text = pMensajePrincipal;
 			TextoSecundario.text = pMensajeSecundario;
 			StartCoroutine(ocultarMensaje());
@@ -38,6 +42,8 @@ public class hud06Contrl : MonoBehaviour {
 
 		public void mostrarMision(string pMensajePrincipal, string pMensajeSecundario){
 			ImagenMision.SetActive(true);
+			ImagenAlerta.SetActive(false);
+			ImagenInformacion.SetActive(false);
 			TextoPrincipal.text = pMensajePrincipal;
 			TextoSecundario.text = pMensajeSecundario;
 			StartCoroutine(ocultarMensaje());

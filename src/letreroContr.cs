@@ -3,8 +3,9 @@ using System.Collections;
 
 public class letreroContr : MonoBehaviour {
 	public Color color;
+	private Coroutine encendido;
 	void Start () {
-		StartCoroutine(prenderLuz());
+		encendido = StartCoroutine(prenderLuz());
 	}
 	
 	void Update () {
@@ -16,6 +17,8 @@ public class letreroContr : MonoBehaviour {
 	}
 
 	public void eliminar(){
+		// The fade-in stops first, so only the fade-out changes the color.
+		StopCoroutine(encendido);
 		StartCoroutine(desvanecer());
 	}
 

@@ -311,7 +311,7 @@ public class sphereContr : MonoBehaviour
         }
 
         //Frenar movimiento
-        GetComponent<Rigidbody>().constraints = RigidbodyConstraints.FreezeRotationZ;  //bloquear el rigidbody al llegar a una altura de 10(posicion de la platafoma roja)
+        GetComponent<Rigidbody>().constraints = RigidbodyConstraints.FreezePositionY;  //bloquear el rigidbody al llegar a una altura de 10(posicion de la platafoma roja)
 
         yield return new WaitForSeconds(pTiempoEspera);                                 //tiempo para que la esfera empiece a caer luego de tocar la plataforma roja
 
@@ -325,9 +325,9 @@ public class sphereContr : MonoBehaviour
         // about 81 units. Only platforms farther ahead than this are candidates, so the ball can
         // still land on the chosen one.
         float distanciaMin = sphereVel * tiempoCaida;                                                               //distancia a compara para que cercas de la encuentre(velocidad por tiempo)
-        // zCercaGO is null when no listed platform lies ahead beyond distanciaMin. The WaitUntil
-        // below dereferences it, so at least one such platform has to exist.
-        GameObject zCercaGO = zPlatCercana(distanciaMin);
+        // When no listed platform lies ahead beyond distanciaMin the ball itself is the target, so
+        // it is released at once and the camera focuses where it is.
+        GameObject zCercaGO = zPlatCercana(distanciaMin) ?? gameObject;
 
         // Holds the ball frozen until it is within distanciaMin of the target platform in z.
         // Releasing it then lets the fall time and the forward travel end together over the

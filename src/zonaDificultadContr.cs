@@ -62,7 +62,7 @@ public class zonaDificultadContr : MonoBehaviour {
 
 
 		// The label describes the barrier's next position, checked after moving.
-		if (transform.position.z < maxDistance) {
+		if (transform.position.z <= maxDistance) {
 
 			actualizarTexto("GRAVITATIONAL FIELD TRANSITION");
 

@@ -194,10 +194,19 @@ public class JuegoTests
         Assert.Equal(60, jugador().GetComponent<Rigidbody>().velocity.z, 3);
 
         p.jugar("esperar 4");
+        Assert.Equal(RigidbodyConstraints.FreezePositionY, jugador().GetComponent<Rigidbody>().constraints);
         jugador().transform.position = new Vector3(0, 5, 80);
         p.jugar("esperar 3");
         Assert.Equal(sphereContr.Estado.EN_MOVIMIENTO, componente<sphereContr>().darEstado());
         Assert.Equal(20, jugador().GetComponent<Rigidbody>().velocity.z, 3);
+
+        // With no platform ahead to land on, the ball is let go at once.
+        control = componente<Constructor>().crearPlataforma(Constructor.TipoPlataforma.ROJA, new Vector3(0, 5, 80), false).GetComponent<plataforma2Contr>();
+        p.jugar("chocar prefab.P.01");
+        control.cambiarPotencia(plataforma2Contr.Potencia.SUAVE);
+        jugador().transform.position = new Vector3(0, 5, 100000);
+        p.jugar("boton Jump", "esperar 8");
+        Assert.Equal(sphereContr.Estado.EN_MOVIMIENTO, componente<sphereContr>().darEstado());
     }
 
     [Fact]
@@ -294,6 +303,8 @@ public class JuegoTests
         Assert.Equal(dentro, componente<ParticulasAdmin>().RayoCielo[0].isPlaying);
         p.jugar("esperar 1.1");
         Assert.Equal(dentro, objeto("MedidorHipervelocidad").GetComponent<Animator>().tieneTrigger("desplegar"));
+        p.jugar("entrar zonaMuerte", "esperar 1");
+        Assert.False(objeto(pPlaneta).activeSelf);
     }
 
     [Fact]

@@ -47,8 +47,10 @@ public class PiezasTests : IDisposable
         Assert.Equal(SystemLanguage.Portuguese, usuario.darIdioma());
         usuario.avanzarIdioma();
         Assert.Equal(SystemLanguage.Japanese, usuario.darIdioma());
-        usuario.avanzarIdiomaHasta(SystemLanguage.German);
+        usuario.avanzarIdiomaHasta(SystemLanguage.Dutch);
         Assert.Equal(SystemLanguage.Japanese, usuario.darIdioma());
+        usuario.avanzarIdiomaHasta(SystemLanguage.German);
+        Assert.Equal(SystemLanguage.German, usuario.darIdioma());
 
         Assert.True(usuario.nuevoPuntaje(50));
         Assert.False(usuario.nuevoPuntaje(50));

@@ -375,11 +375,11 @@ public class ReglasTests
         planetas.construirPlanetasDescubrimientoSistemaSolar(2000);
         Assert.Equal(new[] { false, false, true, false, false }, planetas.SistemaSolar.Select(s => s.activeSelf));
         planetas.nuevaZonaAlcanzada();
-        Assert.Equal(new Vector3(-300, 0, 1000), planetas.SistemaSolar[3].transform.position);
+        Assert.Equal(new Vector3(-300, 0, 3000), planetas.SistemaSolar[3].transform.position);
         planetas.nuevaZonaAlcanzada();
         Assert.True(planetas.SistemaSolar[4].activeSelf && planetas.SistemaSolar[4].transform.GetChild(0).gameObject.activeSelf);
         planetas.guardarPlanetasDescubrimientoSistemaSolar(2000);
-        planetas.SistemaSolar[3].SetActive(false);
+        Assert.All(planetas.SistemaSolar, s => Assert.False(s.activeSelf));
         planetas.nuevaZonaAlcanzada();
         Assert.True(planetas.SistemaSolar[3].activeSelf);
     }
@@ -419,7 +419,7 @@ public class ReglasTests
     }
 
     [Fact]
-    public void Camara_sigueConXFijaYSuavizaYZYLaVibracionLaDejaDosALaDerecha()
+    public void Camara_sigueConXFijaSuavizaYZVibraYVuelveYGiraSobreCadaEje()
     {
         using var p = new Partida();
         camaraContr camara = componente<camaraContr>();
@@ -435,7 +435,21 @@ public class ReglasTests
         camara.pararSeguirObjeto();
         camara.activarVibracion(0);
         p.jugar("esperar 0.5");
-        Assert.Equal(13f, camara.transform.position.x);
+        Assert.Equal(11f, camara.transform.position.x);
+
+        camara.transform.rotation = Quaternion.identity;
+        camara.verAbajo();
+        p.jugar("esperar 1");
+        camara.actiNormalizar();
+        p.jugar("esperar 1");
+        Assert.True(Quaternion.Angle(camara.transform.rotation, Quaternion.identity) < 0.01f);
+        camara.rotarCamara(false, true, false, 0.5f, 20);
+        p.jugar("esperar 1");
+        Assert.True(Quaternion.Angle(camara.transform.rotation, Quaternion.Euler(0, 20, 0)) < 1.1f);
+        camara.transform.rotation = Quaternion.identity;
+        camara.rotarCamara(false, false, true, 0.5f, 20);
+        p.jugar("esperar 1");
+        Assert.True(Quaternion.Angle(camara.transform.rotation, Quaternion.Euler(0, 0, 20)) < 1.1f);
     }
 
     [Fact]

@@ -6,7 +6,7 @@ using System.Collections.Generic;
 namespace UnityEngine
 {
     [Flags]
-    public enum RigidbodyConstraints { None = 0, FreezeRotationZ = 64 }
+    public enum RigidbodyConstraints { None = 0, FreezePositionY = 4 }
 
     public class Rigidbody : Component
     {
