@@ -297,7 +297,7 @@ public class Constructor : MonoBehaviour
             anchoPista = 24.2f;		
 	    }
 	
-	    float anchoPlataforma = anchoFila/(float)numPlataformas;	
+	    float anchoPlataforma = anchoFila/numPlataformas;	
 	    // The row is centred on darPosicionX(), so the left edge sits half of anchoFila to the
 	    // left of it.
 	    float limiteIzquierdo = posicionFila.x - anchoFila/2;
@@ -406,7 +406,7 @@ public class Constructor : MonoBehaviour
         int posQuebradiza = -1;
         if (tieneQuebradiza) posQuebradiza = pFila.darPosQuebradiza();
 
-        float anchoPlataforma = anchoFila / (float)numPlataformas;
+        float anchoPlataforma = anchoFila / numPlataformas;
         float limiteIzquierdo = posicionFila.x - anchoFila / 2;
 
         // offset creado para evitar que dos plataformas queden pegadas
@@ -464,7 +464,7 @@ public class Constructor : MonoBehaviour
 
         float velocidad = pFila.darVelocidad();
 
-        float anchoPlataforma = anchoFila / (float)numPlataformas;
+        float anchoPlataforma = anchoFila / numPlataformas;
         float limiteIzquierdo = posicionFila.x - anchoFila / 2;
 
         float offset = 4.05f;   // offset creado para evitar que dos plataformas queden pegadas    
@@ -538,7 +538,7 @@ public class Constructor : MonoBehaviour
 
         float velocidad = pFila.darVelocidad();
 
-        float anchoPlataforma = anchoFila / (float)numPlataformas;
+        float anchoPlataforma = anchoFila / numPlataformas;
         float limiteIzquierdo = posicionFila.x - anchoFila / 2;
 
         float offset = 4.05f;   // offset creado para evitar que dos plataformas queden pegadas
@@ -608,7 +608,7 @@ public class Constructor : MonoBehaviour
         int posMoneda = -1;
         if (tieneMoneda) posMoneda = pFila.darPosMoneda();
 
-        float anchoPlataforma = anchoFila / (float)numPlataformas;
+        float anchoPlataforma = anchoFila / numPlataformas;
         float limiteIzquierdo = posicionFila.x - anchoFila / 2;
 
         float offset = 4.05f; // offset creado para evitar que dos plataformas queden pegadas
@@ -652,7 +652,7 @@ public class Constructor : MonoBehaviour
         int posMoneda = -1;
         if (tieneMoneda) posMoneda = pFila.darPosMoneda();
 
-        float anchoPlataforma = anchoFila / (float)numPlataformas;
+        float anchoPlataforma = anchoFila / numPlataformas;
         float limiteIzquierdo = posicionFila.x - anchoFila / 2;
        
         float offset = 4.05f;   // offset creado para evitar que dos plataformas queden pegadas        

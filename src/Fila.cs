@@ -38,7 +38,7 @@ public class Fila
     private float anchoFila; // Ancho en el eje X
     private float velocidad;
     // One generator for all rows: generators made in the same instant can share a clock seed.
-    private static readonly System.Random generador = new System.Random();
+    private static readonly System.Random aleatorio = new System.Random();
 
     // CONSTRUCTORES
 
@@ -238,8 +238,6 @@ public class Fila
 
     public void inicializarPosiciones()
     {
-        System.Random aleatorio = generador;
-
         // The size equals the platform count. With 0 platforms the array is empty, and
         // darPosMoneda would index past its end.
         this.posiciones = new int[this.numPlataformas]; // El tamaño del arreglo es el # de plataformas de la fila.

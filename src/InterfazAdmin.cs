@@ -365,7 +365,7 @@ public class InterfazAdmin : MonoBehaviour {
         // wait lasts at least one frame, it is slower at low frame rates.
         float smoothness = time/100f;  
         //incremento del contador en cada retorno.
-        float exitCount = ((float)pScore/100f);  
+        float exitCount = pScore/100f;  
         //valor actual del contador.
         float counter = 0f;  
         // With pScore 0 or negative the loop is skipped and pScore is written straight away.

@@ -33,7 +33,7 @@ public class Planificador {
     private const int PROBABILIDAD_MONEDA = 30;
 
     // One generator for all rolls: generators made in the same instant can share a clock seed.
-    private static readonly System.Random generador = new System.Random();
+    private static readonly System.Random aleatorio = new System.Random();
     
     /// <summary>
     /// Z bands for each difficulty: up to 2000 is easy, then 4000, 6000, 8000 and 10000. These are
@@ -69,7 +69,7 @@ public class Planificador {
 
     #region Metodos, constructores y getter / setters.
 
-    // CONSTRUCTOR (Ajustado)
+    // CONSTRUCTOR
 
     public Planificador(int pProbaPlatRojaInicial)
     {
@@ -83,7 +83,7 @@ public class Planificador {
 
         this.plataformasPorFila = new Cola<int>();
         //crear fila inicio
-        this.filaActual = new Fila(Fila.TipoFila.AZUL_LARGA_X5, 1,(float) 0.0, (float) 0.0, (float)-1.94144, false, false, false, false, 80);
+        this.filaActual = new Fila(Fila.TipoFila.AZUL_LARGA_X5, 1, 0f, 0f, -1.94144f, false, false, false, false, 80);
 
         // Two counts are queued before any row is built: an empty row and a one-platform row for
         // the start.
@@ -132,12 +132,11 @@ public class Planificador {
         // Actualizar la filaAnterior
         this.filaAnterior = this.filaActual;
         // Generación aleatoria... [0 - 100]
-        System.Random randomGenerator = generador;
         // Next's upper bound is exclusive, so this gives 0..100. The same roll is reused for the
         // red platform, the coin, the special-zone choice and the row variant. Because of that,
         // these choices are not independent. For example, outside special zones a roll of 20 with
         // a red chance of 30 yields both a red platform and a coin.
-        int randomIteracion = randomGenerator.Next(0, 101);
+        int randomIteracion = aleatorio.Next(0, 101);
 
         // Actualización de la nueva zona.
         if ( this.filasConstruidas >= this.maxFilasZonaActual )
@@ -145,7 +144,7 @@ public class Planificador {
             if ((this.dificultadActual.ToString()).StartsWith("FACIL"))
             {
                 this.zonaActual = TipoZona.NORMAL_AZULES_LARGAS;
-                this.maxFilasZonaActual = randomGenerator.Next(4, 6 );
+                this.maxFilasZonaActual = aleatorio.Next(4, 6 );
             }
             else
             {
@@ -158,7 +157,7 @@ public class Planificador {
                 else
                 {
                     this.zonaActual = TipoZona.NORMAL_AZULES;
-                    this.maxFilasZonaActual = randomGenerator.Next(6, 8 );
+                    this.maxFilasZonaActual = aleatorio.Next(6, 8 );
                 }
             }
             // Se reinica a 0 el contador de filas de actitual (zona
@@ -536,8 +535,6 @@ public class Planificador {
     public TipoZona darZonaEspecial(int pProb)
     {
         TipoZona retorno;
-
-        System.Random aleatorio = generador;
 
         // Picks a special zone from the roll and sets how many rows it lasts. Next's upper bound
         // is exclusive, so Next(1, 3) gives 1 or 2 and Next(6, 9) gives 6 to 8. Easy levels and

@@ -273,7 +273,6 @@ public class sphereContr : MonoBehaviour
         // Puts the ball 10 units above the saved platform. This throws if no platform has been
         // touched yet.
         Vector3 pos = new Vector3(ultimaPlat.transform.position.x, ultimaPlat.transform.position.y + 10, ultimaPlat.transform.position.z);
-        var tag = ultimaPlat.transform.tag;
 
         transform.position = pos;
     }
