@@ -59,7 +59,7 @@ public class CreadorObjetos : MonoBehaviour
     //crear cada tipo de plataforma
     public void crearPlataformas(TipoPlataforma pTipo, int pCantidad)
     {
-        GameObject plataidentity = null;
+        GameObject plataforma = null;
         Transform tPlat = null;
 
         switch (pTipo)
@@ -70,14 +70,14 @@ public class CreadorObjetos : MonoBehaviour
                 {
                     // Resources.Load returns null if the asset is missing. Instantiate would then
                     // throw before anything is enqueued.
-                    plataidentity = Instantiate(Resources.Load("prefab.P.00", typeof(GameObject))) as GameObject;
-                    plataidentity.transform.SetParent(tPlat);
-                    plataidentity.transform.localPosition = Vector3.zero;
+                    plataforma = Instantiate(Resources.Load("prefab.P.00", typeof(GameObject))) as GameObject;
+                    plataforma.transform.SetParent(tPlat);
+                    plataforma.transform.localPosition = Vector3.zero;
                     // iniciarColor is called only once, at creation. Platforms returned to the
                     // pool are not reset by it again.
-                    plataidentity.GetComponent<plataformaContr>().iniciarColor();              //asignar los valores para cortar
+                    plataforma.GetComponent<plataformaContr>().iniciarColor();              //asignar los valores para cortar
 
-                    piscinaPlataformasAzules.encolar(plataidentity);
+                    piscinaPlataformasAzules.encolar(plataforma);
                 }
                 break;
 
@@ -85,12 +85,12 @@ public class CreadorObjetos : MonoBehaviour
                 tPlat = this.piscina.transform.GetChild(1);
                 for (int i = 0; i < pCantidad; i++)
                 {
-                    plataidentity = Instantiate(Resources.Load("prefab.P.01", typeof(GameObject))) as GameObject;
-                    plataidentity.transform.SetParent(tPlat);
-                    plataidentity.transform.localPosition = Vector3.zero;
-                    plataidentity.GetComponent<plataformaContr>().iniciarColor();              //asignar los valores para cortar
+                    plataforma = Instantiate(Resources.Load("prefab.P.01", typeof(GameObject))) as GameObject;
+                    plataforma.transform.SetParent(tPlat);
+                    plataforma.transform.localPosition = Vector3.zero;
+                    plataforma.GetComponent<plataformaContr>().iniciarColor();              //asignar los valores para cortar
 
-                    piscinaPlataformasRojas.encolar(plataidentity);
+                    piscinaPlataformasRojas.encolar(plataforma);
                 }
                 break;
 
@@ -98,27 +98,27 @@ public class CreadorObjetos : MonoBehaviour
                 tPlat = this.piscina.transform.GetChild(2);
                 for (int i = 0; i < pCantidad; i++)
                 {
-                    plataidentity = Instantiate(Resources.Load("prefab.P.02", typeof(GameObject))) as GameObject;
-                    plataidentity.transform.SetParent(tPlat);
-                    plataidentity.transform.localPosition = Vector3.zero;
-                    plataidentity.GetComponent<plataformaContr>().iniciarColor();              //asignar los valores para cortar
+                    plataforma = Instantiate(Resources.Load("prefab.P.02", typeof(GameObject))) as GameObject;
+                    plataforma.transform.SetParent(tPlat);
+                    plataforma.transform.localPosition = Vector3.zero;
+                    plataforma.GetComponent<plataformaContr>().iniciarColor();              //asignar los valores para cortar
 
-                    piscinaPlataformasVerdes.encolar(plataidentity);
+                    piscinaPlataformasVerdes.encolar(plataforma);
                 }
                 break;
             case TipoPlataforma.QUEBRADIZA:
                 tPlat = this.piscina.transform.GetChild(3);
                 for (int i = 0; i < pCantidad; i++)
                 {
-                    plataidentity = Instantiate(Resources.Load("prefab.P.03", typeof(GameObject))) as GameObject;
-                    plataidentity.transform.SetParent(tPlat);
-                    plataidentity.transform.localPosition = Vector3.zero;
+                    plataforma = Instantiate(Resources.Load("prefab.P.03", typeof(GameObject))) as GameObject;
+                    plataforma.transform.SetParent(tPlat);
+                    plataforma.transform.localPosition = Vector3.zero;
                     // Breakable platforms get a 1.4 scale at creation, and devolverPlataforma
                     // keeps it, since it only changes parent and position.
-                    plataidentity.GetComponent<Transform>().localScale = new Vector3(1.4f, 1.4f, 1.4f);
-                    plataidentity.GetComponent<plataformaContr>().iniciarColor();              //asignar los valores para cortar
+                    plataforma.GetComponent<Transform>().localScale = new Vector3(1.4f, 1.4f, 1.4f);
+                    plataforma.GetComponent<plataformaContr>().iniciarColor();              //asignar los valores para cortar
 
-                    piscinaPlataformasQuebradizas.encolar(plataidentity);
+                    piscinaPlataformasQuebradizas.encolar(plataforma);
                 }
                 break;
         }

@@ -14,7 +14,7 @@ public class NivelesAdmin : MonoBehaviour {
 
 	private bool enReto;
 
-	private int zRetoAsterorides;
+	private int zRetoAsteroides;
 
 	private GameObject[] monedasObjetos;
 
@@ -117,22 +117,22 @@ public class NivelesAdmin : MonoBehaviour {
 	//Método que prepara las variables del nivel para iniciarlo
 	public void inicializarRetoAsteroides(){
 		enReto = true;
-		zRetoAsterorides = 100;
+		zRetoAsteroides = 100;
 		construirObstaculoRetoAsteroides ();
 		construirObstaculoRetoAsteroides ();
 		construirObstaculoRetoAsteroides ();
 	}
 
 	public void construirObstaculoRetoAsteroides(){
-		constructor.construirObstaculoRetoAsteroides (zRetoAsterorides);
+		constructor.construirObstaculoRetoAsteroides (zRetoAsteroides);
 		// Each obstacle sits 50 units beyond the previous one.
-		zRetoAsterorides += 50;
+		zRetoAsteroides += 50;
 	}
 
 	public void finalizarRetoAsteroides(){
 		enReto = false;
 		// The start depth is reset so a later challenge begins again at z 100.
-		zRetoAsterorides = 100;
+		zRetoAsteroides = 100;
 		constructor.eliminarTodosObstaculosRetoAsteroides();
 	}
 

@@ -7,16 +7,16 @@ public class Pruebas : MonoBehaviour {
 
 		// Swaps each slot with a random one, Random.Range(int,int) excluding the upper bound, so
 		// indices stay within 0..4.
-		int[] texto={1,2,3,4,5};
+		int[] numeros={1,2,3,4,5};
 
-		for(int i=0;i<texto.Length;i++){
+		for(int i=0;i<numeros.Length;i++){
 
-			int random = Random.Range(0, texto.Length);
+			int random = Random.Range(0, numeros.Length);
 			
 			
-			int temporal = texto[i];
-			texto[i]=texto[random];
-			texto[random]=temporal;
+			int temporal = numeros[i];
+			numeros[i]=numeros[random];
+			numeros[random]=temporal;
 
 		}
 

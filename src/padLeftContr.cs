@@ -7,7 +7,7 @@ public class padLeftContr : MonoBehaviour, IPointerDownHandler, IPointerUpHandle
 	private bool moviendose;
 
 	public void OnPointerDown(PointerEventData eventData) {
-		StartCoroutine(moverDer());
+		StartCoroutine(moverIzq());
 	}
 	public void OnPointerUp(PointerEventData eventData) {
 		moviendose = false;
@@ -17,7 +17,7 @@ public class padLeftContr : MonoBehaviour, IPointerDownHandler, IPointerUpHandle
 	/// Only keeps a flag alive, polling every 0.01 s until the pointer is released; nothing moves
 	/// esfera here.
 	/// </summary>
-	IEnumerator moverDer(){
+	IEnumerator moverIzq(){
 		moviendose = true;
 		while(moviendose){
 			yield return new WaitForSeconds(.01f);

@@ -79,9 +79,9 @@ public class sphereContr : MonoBehaviour
         return protegidaMorir;
     }
 
-    public void cambiarProtegidaMorir(bool pProtegidMorir)
+    public void cambiarProtegidaMorir(bool pProtegidaMorir)
     {
-        protegidaMorir = pProtegidMorir;
+        protegidaMorir = pProtegidaMorir;
     }
 
     public void cambiarEstado(Estado pEstado)
@@ -235,16 +235,16 @@ public class sphereContr : MonoBehaviour
     /// </summary>
     public GameObject zPlatCercana(float distanciaMin)
     {
-        Cola<GameObject> listaPtaformas = administrador.GetComponent<Administrador>().darPlataformasNiveles();
+        Cola<GameObject> listaPlataformas = administrador.GetComponent<Administrador>().darPlataformasNiveles();
         GameObject zCercaGO = null;
         float diferenciaZMin = 1000.0f;
-        for (NodoSimple<GameObject> actual = listaPtaformas.first(); actual != null; actual = actual.getNext())
+        for (NodoSimple<GameObject> actual = listaPlataformas.first(); actual != null; actual = actual.getNext())
         {
-            float diferenciaZAcutal = actual.getElement().transform.position.z;
+            float zPlataforma = actual.getElement().transform.position.z;
 
-            if (diferenciaZAcutal > transform.position.z)
+            if (zPlataforma > transform.position.z)
             {
-                var tmpDistanciaZ = diferenciaZAcutal - transform.position.z;
+                var tmpDistanciaZ = zPlataforma - transform.position.z;
                 if (tmpDistanciaZ < diferenciaZMin && tmpDistanciaZ > distanciaMin)
                 {
                     zCercaGO = actual.getElement();
