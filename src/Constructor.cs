@@ -905,7 +905,7 @@ public class Constructor : MonoBehaviour
 	    
     /// <summary>
     /// Este método se encarga de crear una plataforma en una posición. Los parámetros de creación se basan estrictamente
-    /// en las constantes definidas en el enumerado TipoPlataofrma.
+    /// en las constantes definidas en el enumerado TipoPlataforma.
     /// </summary>
     /// <param name="pTipo">El tipo de la plataforma que se quiere construir. Es un valor del enumerado TipoPlataforma.</param>
     /// <param name="pPosicion">La posición donde se construiŕa la plataforma.</param>
